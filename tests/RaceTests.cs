@@ -40,10 +40,12 @@ public class RaceTests : Play {
 	[Fact]
 	public void EachLevelShowsTheSpriteOfItsStars () {
 		string[] sprites = { "NoStar", "OneStar", "TwoStar", "ThreeStar", "NoStar" };
-		for (int level = 1; level <= 30; level++) PlayerPrefs.SetInt ("L" + level + "Star", level % 5);
-		Do ("frame");
-		Image[] stars = Find<LevelSelection> ().LevelStar;
-		Assert.Equal (Enumerable.Range (1, 30).Select (level => sprites[level % 5]), stars.Select (s => s.sprite.name));
+		for (int round = 0; round < 5; round++) {
+			for (int level = 1; level <= 30; level++) PlayerPrefs.SetInt ("L" + level + "Star", (level + round) % 5);
+			Do ("load PlayScreen", "frame");
+			Image[] stars = Find<LevelSelection> ().LevelStar;
+			Assert.Equal (Enumerable.Range (1, 30).Select (level => sprites[(level + round) % 5]), stars.Select (s => s.sprite.name));
+		}
 	}
 
 	[Fact]
