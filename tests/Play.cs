@@ -22,6 +22,8 @@ public abstract class Play : IDisposable {
 		Advertisement.nextResult = ShowResult.Finished;
 		HZInterstitialAd.available = false;
 		Admob.Instance ().interstitialReady = false;
+		Engine.Keys.Clear ();
+		Engine.Touches.Clear ();
 		Console.SetOut (output);
 		Host.Start ();
 	}
