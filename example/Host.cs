@@ -149,8 +149,7 @@ public static class Host {
 	/// <summary>Calls a public method of a script in the loaded scene, as its button would.</summary>
 	static void Click (string[] w) {
 		string[] call = w[0].Split ('.');
-		MonoBehaviour script = Engine.Objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ())
-			.FirstOrDefault (s => s.GetType ().Name == call[0]);
+		MonoBehaviour script = Engine.Live ().FirstOrDefault (s => s.GetType ().Name == call[0]);
 		MethodInfo method = call.Length == 2 && script != null ? script.GetType ().GetMethod (call[1]) : null;
 		if (method == null) {
 			Console.WriteLine ("no such command or script method here: " + w[0]);

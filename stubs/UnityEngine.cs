@@ -275,7 +275,8 @@ namespace UnityEngine {
 			}
 		}
 
-		static List<MonoBehaviour> Live () {
+		/// <summary>The scripts on the loaded scene's active objects.</summary>
+		public static List<MonoBehaviour> Live () {
 			return Objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ();
 		}
 
