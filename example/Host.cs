@@ -47,7 +47,9 @@ public static class Host {
 
 		AnotherCamera orbit = Make<AnotherCamera> ("Camera");
 		orbit.target = garage.TrainBody.transform;
-		orbit.transform.position = new Vector3 (0f, 0f, -orbit.distance);
+		// Looks down at the bike from 20 degrees above, at the orbit's distance.
+		orbit.transform.rotation = Quaternion.Euler (20f, 0f, 0f);
+		orbit.transform.position = orbit.transform.rotation * new Vector3 (0f, 0f, -orbit.distance);
 
 		LevelSelection levels = Make<LevelSelection> ("LevelSelection");
 		levels.levelbtn = Levels (i => {

@@ -22,6 +22,8 @@ public class AnotherCamera : MonoBehaviour
 	private void Start()
 	{
 		Vector3 eulerAngles = base.transform.eulerAngles;
+		x = eulerAngles.y;
+		y = eulerAngles.x;
 	}
 
 	private void Update()

@@ -55,10 +55,10 @@ public class LevelSelection : MonoBehaviour {
 		
 
 		
-		// Unlocks indices 0 to lockCity-2. With lockCity 5, buttons 0..3 (levels 1..4) open. With
-		// lockCity 0 or 1, the loop runs zero times. Arrays shorter than lockCity-1 throw
+		// Unlocks indices 0 to lockCity-1. With lockCity 5, buttons 0..4 (levels 1..5) open. With
+		// lockCity 0, the loop runs zero times. Arrays shorter than lockCity throw
 		// IndexOutOfRangeException.
-		for (int i = 0; i < PlayerPrefs.GetInt("lockCity")-1; i++) {
+		for (int i = 0; i < PlayerPrefs.GetInt("lockCity"); i++) {
 			levelbtn[i].GetComponent<Button>().interactable = true;
 			lockbtn[i].SetActive(false);
 

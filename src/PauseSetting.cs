@@ -136,7 +136,7 @@ public class PauseSetting : MonoBehaviour {
 			button.Play();
 			
 		}
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt("SoundOnOff") == 1;
 		Time.timeScale = 1f;
 		pauseCanvas.enabled = false;
 	}
@@ -148,7 +148,7 @@ public class PauseSetting : MonoBehaviour {
 			button.Play();
 			
 		}
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt("SoundOnOff") == 1;
 		Time.timeScale = 1f;
 		// Flag read by another scene when going back through the "Loading" scene.
 		PlayerPrefs.SetInt("DestroyBackground",1);
@@ -165,7 +165,7 @@ public class PauseSetting : MonoBehaviour {
 			
 		}
 
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt("SoundOnOff") == 1;
 		Time.timeScale = 1f;
 		PlayerPrefs.SetInt("DestroyBackground",1);
 		SceneManager.LoadScene("Loading");
@@ -178,7 +178,7 @@ public class PauseSetting : MonoBehaviour {
 			button.Play();
 			
 		}
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt("SoundOnOff") == 1;
 		Time.timeScale = 1f;
 		QuitCanvas.enabled = false;
 	}

@@ -10,14 +10,14 @@ public class RaceTests : Play {
 	const string Click = "sound started: button sound\n";
 
 	[Fact]
-	public void LevelListOpensTheLevelsBelowTheFurthestChosenAndLevelAllChoosesOne () {
+	public void LevelListOpensTheLevelsUpToTheFurthestChosenAndLevelAllChoosesOne () {
 		PlayerPrefs.SetInt ("LevelNumber", 12);
 		Do ("frame");
 		LevelSelection levels = Find<LevelSelection> ();
 		Assert.Equal (12, PlayerPrefs.GetInt ("lockCity"));
 		for (int i = 0; i < 30; i++) {
-			Assert.Equal (i < 11, levels.levelbtn[i].GetComponent<Button> ().interactable);
-			Assert.Equal (i >= 11, levels.lockbtn[i].activeSelf);
+			Assert.Equal (i < 12, levels.levelbtn[i].GetComponent<Button> ().interactable);
+			Assert.Equal (i >= 12, levels.lockbtn[i].activeSelf);
 		}
 		Do ("LevelSelection.LevelAll 5");
 		Assert.Equal (5, PlayerPrefs.GetInt ("LevelNumber"));
@@ -90,6 +90,9 @@ public class RaceTests : Play {
 		Assert.False (pause.pauseCanvas.enabled);
 		Assert.False (AudioListener.pause);
 		Assert.Equal ("sound started: bell\n", Do ("PauseSetting.BellBTN"));
+		PlayerPrefs.SetInt ("SoundOnOff", 1);
+		Do ("PauseSetting.pause", "PauseSetting.Resume");
+		Assert.True (AudioListener.pause);
 	}
 
 	[Fact]
@@ -112,6 +115,10 @@ public class RaceTests : Play {
 		Assert.False (AudioListener.pause);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Contains ("scene loaded: Loading", Do ("frame"));
+		PlayerPrefs.SetInt ("SoundOnOff", 1);
+		Race (1);
+		Do ("PauseSetting.pause", button);
+		Assert.True (AudioListener.pause);
 	}
 
 	[Fact]
@@ -124,6 +131,9 @@ public class RaceTests : Play {
 		Assert.Equal (Click, Do ("PauseSetting.NoBtn"));
 		Assert.False (pause.QuitCanvas.enabled);
 		Assert.Equal (1f, Time.timeScale);
+		PlayerPrefs.SetInt ("SoundOnOff", 1);
+		Do ("key escape", "frame", "PauseSetting.NoBtn");
+		Assert.True (AudioListener.pause);
 	}
 
 	[Fact]
@@ -147,14 +157,14 @@ public class RaceTests : Play {
 	}
 
 	[Fact]
-	public void GarageCameraOrbitsTheBikeAtItsDistanceWithinItsPitchLimits () {
+	public void GarageCameraOrbitsTheBikeFromItsStartingAnglesWithinItsPitchLimits () {
 		Do ("frame");
 		Transform camera = Find<AnotherCamera> ().transform;
 		Do ("touch 10 0", "frame");
-		Assert.Equal ("(0.00, 50.00, 0.00)", camera.eulerAngles.ToString ());
-		Assert.Equal ("(-7.66, 0.00, -6.43)", camera.position.ToString ());
+		Assert.Equal ("(20.00, 50.00, 0.00)", camera.eulerAngles.ToString ());
+		Assert.Equal ("(-7.20, 3.42, -6.04)", camera.position.ToString ());
 		Do ("touch 0 -10", "frame");
-		Assert.Equal ("(24.00, 50.00, 0.00)", camera.eulerAngles.ToString ());
+		Assert.Equal ("(44.00, 50.00, 0.00)", camera.eulerAngles.ToString ());
 		Assert.Equal (100f, camera.position.sqrMagnitude, 3);
 		Do ("touch 0 -100", "frame");
 		Assert.Equal (80f, camera.eulerAngles.x, 3);
