@@ -21,7 +21,7 @@ public class AnotherCamera : MonoBehaviour
 
 	private void Start()
 	{
-		Vector3 eulerAngles = base.transform.eulerAngles;
+		Vector3 eulerAngles = transform.eulerAngles;
 		x = eulerAngles.y;
 		y = eulerAngles.x;
 	}
@@ -40,8 +40,8 @@ public class AnotherCamera : MonoBehaviour
 				y = ClampAngle(y, yMinLimit, yMaxLimit);
 				Quaternion rotation = Quaternion.Euler(y, x, 0f);
 				Vector3 position = rotation * new Vector3(0f, 0f, -distance) + target.position;
-				base.transform.rotation = rotation;
-				base.transform.position = position;
+				transform.rotation = rotation;
+				transform.position = position;
 			}
 		}
 	}
