@@ -57,7 +57,7 @@ public class PlayScreen : MonoBehaviour {
 			QuitCanvas.enabled = false;
 			TruckCanvas.enabled = false;
 			
-			func1();
+			ShowStartCanvas();
 		}
 
 		
@@ -102,7 +102,7 @@ public class PlayScreen : MonoBehaviour {
 	}
 	
 	
-	private void func1(){
+	private void ShowStartCanvas(){
 		LoadingCanvas.enabled = false;
 		StartCanvas.enabled = true;
 	}
